@@ -50,13 +50,12 @@ namespace MivaZa
         /// </summary>
         public static string SoThanhChu(string v)
         {
-            // Each character becomes a word plus a space, so "207" gives "Hai Không Bảy " with a
-            // trailing space. Output equals SoThanhChuUnicode, since both call
-            // KyTuThanhChuUnicode.
+            // Each character becomes a VNI-font word plus a space, so "207" gives
+            // "Hai Khoâng Baûy " with a trailing space.
             string snumber = "";
             for (int index = 0; index < v.Length; index++)
             {
-                snumber += KyTuThanhChuUnicode(v[index])+ " ";
+                snumber += KyTuThanhChu(v[index])+ " ";
 
             }
 
