@@ -16,9 +16,9 @@ namespace MivaZa
     }
     public class XoSoAPI
     {
-        private static string UrlAPI = "https://lottery.example";
-        private static string Username = "api@lottery.example";
-        private static string Password = "<password>";
+        private static string UrlAPI = Environment.GetEnvironmentVariable("XOSO_API_URL") ?? "https://lottery.example";
+        private static string Username = Environment.GetEnvironmentVariable("XOSO_API_USERNAME") ?? "api@lottery.example";
+        private static string Password = Environment.GetEnvironmentVariable("XOSO_API_PASSWORD") ?? "<password>";
 
         /// <summary>
         /// UrlAPI is prefixed before string.Format runs, so action fills {0}, and a brace inside
