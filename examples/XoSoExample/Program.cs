@@ -11,7 +11,7 @@ namespace XoSoExample
     {
         public static int Main(string[] args)
         {
-            if (args.Length < 3 || args.Length > 20)
+            if (args.Length < 3 || args.Length > XoSoAPI.TEN_GIAI.Length + 2)
             {
                 Console.Error.WriteLine("Cách dùng: XoSoExample <ticket_type> <ticket_date> <result> [<result> ...] (tối đa 18 kết quả)");
                 return 1;
