@@ -35,13 +35,13 @@ namespace MivaZa
         {
             try
             {
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 // Basic credentials are the ASCII bytes of "Username:Password", base64-encoded; a
                 // non-ASCII character becomes '?' before encoding.
                 string svcCredentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(Username + ":" + Password));
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", svcCredentials);
 
-                HttpResponseMessage response = client.PostAsync(Url, requestContent).Result;
+                using HttpResponseMessage response = client.PostAsync(Url, requestContent).Result;
                 HttpContent responseContent = response.Content;
                 System.Net.HttpStatusCode code = response.StatusCode;
                 string result = string.Empty;
