@@ -43,7 +43,6 @@ namespace MivaZa
 
                 using HttpResponseMessage response = client.PostAsync(Url, requestContent).Result;
                 HttpContent responseContent = response.Content;
-                System.Net.HttpStatusCode code = response.StatusCode;
                 string result = string.Empty;
                 using (StreamReader reader = new StreamReader(await responseContent.ReadAsStreamAsync()))
                 {
