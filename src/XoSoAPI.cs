@@ -50,9 +50,9 @@ namespace MivaZa
                 }
                 // Success comes from error_code in the JSON body, compared as the string "200"; an
                 // empty or non-JSON body ends in the catch branch.
-                var responseText = JsonConvert.DeserializeObject<TicketResponse>(result);
-                if (responseText.error_code == "200") return "";
-                else return responseText.message;
+                var ticketResponse = JsonConvert.DeserializeObject<TicketResponse>(result);
+                if (ticketResponse.error_code == "200") return "";
+                else return ticketResponse.message;
             }
             catch (Exception e)
             {
