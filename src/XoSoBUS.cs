@@ -18,24 +18,24 @@ namespace MivaZa
             switch (giai)
             {
                 case GiaiEnums.GiaiTam:
-                    LenGiai = 2;
+                    LenGiai = (int)SoKyTuGiaiEnums.GiaiTam;
                     break;
                 case GiaiEnums.GiaiBay:
-                    LenGiai = 3;
+                    LenGiai = (int)SoKyTuGiaiEnums.GiaiBay;
                     break;
                 case GiaiEnums.GiaiSau_1:
                 case GiaiEnums.GiaiSau_2:
                 case GiaiEnums.GiaiSau_3:
                 case GiaiEnums.GiaiNam:
-                    LenGiai = 4;
+                    LenGiai = (int)SoKyTuGiaiEnums.GiaiSau;
                     break;
                 case GiaiEnums.GiaiDacBiet:
-                    LenGiai = 6;
+                    LenGiai = (int)SoKyTuGiaiEnums.GiaiDacBiet;
                     break;
                 // Covers GiaiTu_1 to GiaiTu_7, GiaiBa_1, GiaiBa_2, GiaiNhi, GiaiNhat and any value
                 // outside the enum.
                 default:
-                    LenGiai = 5;
+                    LenGiai = (int)SoKyTuGiaiEnums.GiaiTu;
                     break;
             }
 
@@ -186,7 +186,7 @@ namespace MivaZa
     }
 
     /// <summary>
-    /// Lengths match those in KiemTraNhapSo. Members sharing a value are the same value, so 5
+    /// The lengths KiemTraNhapSo checks. Members sharing a value are the same value, so 5
     /// cannot be mapped back to a single name.
     /// </summary>
     enum SoKyTuGiaiEnums
