@@ -13,7 +13,7 @@ namespace XoSoExample
         {
             if (args.Length < 3 || args.Length > XoSoAPI.TEN_GIAI.Length + 2)
             {
-                Console.Error.WriteLine("Cách dùng: XoSoExample <ticket_type> <ticket_date> <result> [<result> ...] (tối đa 18 kết quả)");
+                Console.Error.WriteLine("Cách dùng: XoSoExample <ticket_type> <ticket_date> <result> [<result> ...] (tối đa " + XoSoAPI.TEN_GIAI.Length + " kết quả)");
                 return 1;
             }
             string ticket_type = args[0];
